@@ -5,7 +5,7 @@ using PELTELOR.ElreVia.OnlineUI;
 namespace PELTELOR.ElreVia.OnlineUI.Example
 {
 	/// <summary>
-	/// Uses the library as a plug-in would: keeps a session per online state and counts logins.
+	/// Uses the library as a plug-in would: counts logins per online state.
 	/// </summary>
 	static class Program
 	{
