@@ -8,7 +8,7 @@ using PELTELOR.ElreVia.Core.Components;
 
 namespace PELTELOR.ElreVia.OnlineUI
 {
-	#region public class OnlineState
+	#region public struct OnlineState
 
 	/// <summary>
 	/// Represents the online mode
